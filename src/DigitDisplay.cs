@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class DigitDisplay : MonoBehaviour {
+    public Sprite[] sprites;
+
     // Start is called before the first frame update
     void Start() {
 

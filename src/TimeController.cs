@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class TimeController : MonoBehaviour {
+    public GameObject ho10, ho1, mi10, mi1;
+
     // Use this for initialization
     void Start() {
 

@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class waterfad : MonoBehaviour {
+    private bool one;
+
     // Start is called before the first frame update
     void Start() {
 

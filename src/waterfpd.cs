@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class waterfpd : MonoBehaviour {
+    private bool one;
+
     
     void Start() {
 
