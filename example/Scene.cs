@@ -80,7 +80,7 @@ public static class Scene {
         output.WriteLine(DateTime.Now.ToString("HH:mm:ss"));
         foreach (GameObject go in scene) {
             Vector3 p = go.transform.position;
-            string shown = go.GetComponent<SpriteRenderer>().sprite.name;
+            string shown = Shown(go);
             TimeController clock = go.GetComponent<TimeController>();
             if (clock != null) {
                 shown = Shown(clock.ho10) + Shown(clock.ho1) + ":" + Shown(clock.mi10) + Shown(clock.mi1);
