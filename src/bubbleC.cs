@@ -131,7 +131,7 @@ public class bubbleC : MonoBehaviour
 				this.DriftGrowth = this.InitialDriftGrowth;
 			}
 			// Rise phase, with the speed growing about 5% per frame: 0.0105, then 0.0110.
-			if (base.transform.position.x <= num && base.transform.position.y <= l)
+			if (base.transform.position.x >= num && base.transform.position.y <= l)
 			{
 				this.DriftSpeed *= this.DriftGrowth;
 				this.DriftGrowth += this.DriftGrowthIncrement;
@@ -180,7 +180,7 @@ public class bubbleC : MonoBehaviour
 				this.DriftSpeed = this.InitialDriftSpeed;
 				this.DriftGrowth = this.InitialDriftGrowth;
 			}
-			if (base.transform.position.x <= num7 && base.transform.position.y <= l)
+			if (base.transform.position.x >= num7 && base.transform.position.y <= l)
 			{
 				this.DriftSpeed *= this.DriftGrowth;
 				this.DriftGrowth += this.DriftGrowthIncrement;

@@ -138,21 +138,35 @@ public class ClockTests {
             foreach (string name in new[] { "bubbleA", "bubbleB", "bubbleC", "bubbleD", "bubbleE" }) {
                 GameObject bubble = Find(scene, name);
                 DateTime seen = Frame(bubble);
-                for (int frame = 0; Position(bubble).x != (seen.Hour < 12 ? -1.91f : 2.22f); frame++) {
+                float start = seen.Hour < 12 ? -1.91f : 2.22f;
+                for (int frame = 0; Position(bubble).x != start; frame++) {
                     Assert.True(frame < 20000, name + " never respawned");
                     seen = Frame(bubble);
                 }
                 float height = -2.08f + Rise(seen);
                 Assert.Equal(height, Position(bubble).y, 0.001);
                 float lowest = height;
+                int lowestFrame = 0, lastDrift = 0;
                 bool shown = false;
                 for (int frame = 0; !(shown && Alpha(bubble) == 0f); frame++) {
                     Assert.True(frame < 20000, name + " never hid");
+                    float x = Position(bubble).x;
                     Frame(bubble);
                     shown |= Alpha(bubble) == 1f;
-                    lowest = Math.Min(lowest, Position(bubble).y);
+                    if (Position(bubble).x == start) {
+                        // Respawned: the fall starts again.
+                        (lowest, lowestFrame, lastDrift) = (Position(bubble).y, frame, frame);
+                    }
+                    if (Position(bubble).y <= lowest) {
+                        (lowest, lowestFrame) = (Position(bubble).y, frame);
+                    }
+                    if (Math.Abs(Position(bubble).x - x) > 0.001f) {
+                        lastDrift = frame;
+                    }
                 }
                 Assert.True(lowest < height - 0.01f, name + " did not fall");
+                // The rise follows the fall, which drifts sideways: the lowest point is where the drift ends.
+                Assert.True(lowestFrame >= lastDrift - 1, name + " rose while it fell");
                 Assert.InRange(Position(bubble).y, height - 0.001f, height + 0.05f);
             }
         }
