@@ -12,10 +12,10 @@ public class TimedDrop : MonoBehaviour
 		int hour = DateTime.Now.Hour;
 		if (hour <= 11)
 		{
-			this.transform.position = new Vector3(-3.302f, -2.356f, this.transform.position.z + 0f);
+			this.transform.position = new Vector3(-3.302f, -2.356f, this.transform.position.z);
 			return;
 		}
-		this.transform.position = new Vector3(3.302f, -2.356f, this.transform.position.z + 0f);
+		this.transform.position = new Vector3(3.302f, -2.356f, this.transform.position.z);
 	}
 
 	private void Update()
@@ -39,7 +39,6 @@ public class TimedDrop : MonoBehaviour
 						Vector3 position = base.transform.position;
 						position.x = -3.302f;
 						position.y -= this.FallStep;
-						position.z += 0f;
 						base.transform.position = position;
 					}
 				}
@@ -48,7 +47,6 @@ public class TimedDrop : MonoBehaviour
 					Vector3 position2 = base.transform.position;
 					position2.x = 3.302f;
 					position2.y -= this.FallStep;
-					position2.z += 0f;
 					base.transform.position = position2;
 				}
 			}
@@ -64,7 +62,6 @@ public class TimedDrop : MonoBehaviour
 						Vector3 position3 = base.transform.position;
 						position3.x = -3.302f;
 						position3.y -= this.FallStep;
-						position3.z += 0f;
 						base.transform.position = position3;
 					}
 				}
@@ -73,7 +70,6 @@ public class TimedDrop : MonoBehaviour
 					Vector3 position4 = base.transform.position;
 					position4.x = 3.302f;
 					position4.y -= this.FallStep;
-					position4.z += 0f;
 					base.transform.position = position4;
 				}
 			}
@@ -91,10 +87,10 @@ public class TimedDrop : MonoBehaviour
 			this.AccelerationFactor = 1f;
 			if (hour <= 11)
 			{
-				this.transform.position = new Vector3(-3.302f, -2.356f, this.transform.position.z + 0f);
+				this.transform.position = new Vector3(-3.302f, -2.356f, this.transform.position.z);
 				return;
 			}
-			this.transform.position = new Vector3(3.302f, -2.356f, this.transform.position.z + 0f);
+			this.transform.position = new Vector3(3.302f, -2.356f, this.transform.position.z);
 		}
 	}
 

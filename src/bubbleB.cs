@@ -39,7 +39,7 @@ public class bubbleB : MonoBehaviour
 			// 5.185 / 43200 = 2.5925, which gives y = 0.5125.
 			float num4 = this.DayHeight / 43200f;
 			float num5 = (float)num3 * num4;
-			this.transform.position = new Vector3(this.LeftStartX, this.BaseY + num5, this.transform.position.z + 0f);
+			this.transform.position = new Vector3(this.LeftStartX, this.BaseY + num5, this.transform.position.z);
 			// These four values compound every frame, so each respawn must restore them or the
 			// next cycle would start from the previous one's speeds.
 			this.FallSpeed = this.InitialFallSpeed;
@@ -55,7 +55,7 @@ public class bubbleB : MonoBehaviour
 		int num8 = num6 + num7 + second;
 		float num9 = this.DayHeight / 43200f;
 		float num10 = (float)num8 * num9;
-		this.transform.position = new Vector3(this.RightStartX, this.BaseY + num10, this.transform.position.z + 0f);
+		this.transform.position = new Vector3(this.RightStartX, this.BaseY + num10, this.transform.position.z);
 		this.FallSpeed = this.InitialFallSpeed;
 		this.FallDamping = this.InitialFallDamping;
 		this.DriftSpeed = this.InitialDriftSpeed;
@@ -116,7 +116,6 @@ public class bubbleB : MonoBehaviour
 				Vector3 position = base.transform.position;
 				position.x -= this.HorizontalStep;
 				position.y -= this.FallSpeed;
-				position.z += 0f;
 				base.transform.position = position;
 			}
 			// BaseY is the floor. This check runs before the rise, so a sprite that fell below the
@@ -128,7 +127,7 @@ public class bubbleB : MonoBehaviour
 				int num4 = num2 + num3 + second;
 				float num5 = this.DayHeight / 43200f;
 				float num6 = (float)num4 * num5;
-				this.transform.position = new Vector3(this.LeftStartX, this.BaseY + num6, this.transform.position.z + 0f);
+				this.transform.position = new Vector3(this.LeftStartX, this.BaseY + num6, this.transform.position.z);
 				this.FallSpeed = this.InitialFallSpeed;
 				this.FallDamping = this.InitialFallDamping;
 				this.DriftSpeed = this.InitialDriftSpeed;
@@ -142,18 +141,12 @@ public class bubbleB : MonoBehaviour
 				Vector3 position2 = base.transform.position;
 				position2.x -= this.DriftStep;
 				position2.y += this.DriftSpeed;
-				position2.z += 0f;
 				base.transform.position = position2;
 			}
 			// The 0.0005 tolerance lets a step that lands just under l still count as arrived.
 			if (base.transform.position.y >= l - 0.0005)
 			{
 				base.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
-				Vector3 position3 = base.transform.position;
-				position3.x += 0f;
-				position3.y += 0f;
-				position3.z += 0f;
-				base.transform.position = position3;
 				return;
 			}
 		}
@@ -168,7 +161,6 @@ public class bubbleB : MonoBehaviour
 				Vector3 position4 = base.transform.position;
 				position4.x -= this.HorizontalStep;
 				position4.y -= this.FallSpeed;
-				position4.z += 0f;
 				base.transform.position = position4;
 			}
 			if (base.transform.position.y < this.BaseY)
@@ -178,7 +170,7 @@ public class bubbleB : MonoBehaviour
 				int num10 = num8 + num9 + second;
 				float num11 = this.DayHeight / 43200f;
 				float num12 = (float)num10 * num11;
-				this.transform.position = new Vector3(this.RightStartX, this.BaseY + num12, this.transform.position.z + 0f);
+				this.transform.position = new Vector3(this.RightStartX, this.BaseY + num12, this.transform.position.z);
 				this.FallSpeed = this.InitialFallSpeed;
 				this.FallDamping = this.InitialFallDamping;
 				this.DriftSpeed = this.InitialDriftSpeed;
@@ -191,24 +183,16 @@ public class bubbleB : MonoBehaviour
 				Vector3 position5 = base.transform.position;
 				position5.x -= this.DriftStep;
 				position5.y += this.DriftSpeed;
-				position5.z += 0f;
 				base.transform.position = position5;
 			}
 			if (base.transform.position.y >= l - 0.0005)
 			{
 				base.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
-				Vector3 position6 = base.transform.position;
-				position6.x += 0f;
-				position6.y += 0f;
-				position6.z += 0f;
-				base.transform.position = position6;
 			}
 			if (base.transform.position.y < this.BaseY)
 			{
 				Vector3 position7 = base.transform.position;
 				position7.x -= this.HorizontalStep;
-				position7.y += 0f;
-				position7.z += 0f;
 				base.transform.position = position7;
 			}
 		}
