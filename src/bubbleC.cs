@@ -36,7 +36,7 @@ public class bubbleC : MonoBehaviour
 			// Scales a half-day onto DayHeight. For example, 06:00:00 is 21600 s, and 21600 *
 			// 5.185 / 43200 = 2.5925, which gives y = 0.5125.
 			float num4 = this.DayHeight / 43200f;
-			float num5 = (float)num3 * num4;
+			float num5 = num3 * num4;
 			this.transform.position = new Vector3(this.LeftStartX, this.BaseY + num5, this.transform.position.z);
 			// These four values compound every frame, so each respawn must restore them or the
 			// next cycle would start from the previous one's speeds.
@@ -51,7 +51,7 @@ public class bubbleC : MonoBehaviour
 		int num7 = minute * 60;
 		int num8 = num6 + num7 + second;
 		float num9 = this.DayHeight / 43200f;
-		float num10 = (float)num8 * num9;
+		float num10 = num8 * num9;
 		this.transform.position = new Vector3(this.RightStartX, this.BaseY + num10, this.transform.position.z);
 		this.FallSpeed = this.InitialFallSpeed;
 		this.FallDamping = this.InitialFallDamping;
@@ -75,7 +75,7 @@ public class bubbleC : MonoBehaviour
 			int num2 = minute * 60;
 			int num3 = num + num2 + second;
 			float num4 = this.DayHeight / 43200f;
-			float num5 = (float)num3 * num4;
+			float num5 = num3 * num4;
 			float l = this.BaseY + num5;
 			this.bubblea(l);
 			return;
@@ -84,7 +84,7 @@ public class bubbleC : MonoBehaviour
 		int num7 = minute * 60;
 		int num8 = num6 + num7 + second;
 		float num9 = this.DayHeight / 43200f;
-		float num10 = (float)num8 * num9;
+		float num10 = num8 * num9;
 		float l2 = this.BaseY + num10;
 		this.bubblea(l2);
 	}
@@ -122,7 +122,7 @@ public class bubbleC : MonoBehaviour
 				int num3 = minute * 60;
 				int num4 = num2 + num3 + second;
 				float num5 = this.DayHeight / 43200f;
-				float num6 = (float)num4 * num5;
+				float num6 = num4 * num5;
 				this.transform.position = new Vector3(this.LeftStartX, this.BaseY + num6, this.transform.position.z);
 				this.FallSpeed = this.InitialFallSpeed;
 				this.FallDamping = this.InitialFallDamping;
@@ -165,7 +165,7 @@ public class bubbleC : MonoBehaviour
 				int num9 = minute * 60;
 				int num10 = num8 + num9 + second;
 				float num11 = this.DayHeight / 43200f;
-				float num12 = (float)num10 * num11;
+				float num12 = num10 * num11;
 				this.transform.position = new Vector3(this.RightStartX, this.BaseY + num12, this.transform.position.z);
 				this.FallSpeed = this.InitialFallSpeed;
 				this.FallDamping = this.InitialFallDamping;
